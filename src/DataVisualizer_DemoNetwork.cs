@@ -1,0 +1,10 @@
+[System.Serializable]
+public class DataVisualizer_DemoNetwork : Environment_DataVisualizer
+{
+	public override void Start()
+	{
+		this.destroyCurrentEnvironment();
+
+		StartCoroutine(this.createNetworkGlobe());
+	}
+}

@@ -1,0 +1,12 @@
+[System.Serializable]
+public class DataVisualizer_DemoNetworkGlobe : Environment_DataVisualizer
+{
+	public override void Start()
+	{
+		UnityEngine.Debug.Log("--[ Loading DataVisualizer_DemoNetworkGlobe ]--");
+
+		this.destroyCurrentEnvironment();
+
+		StartCoroutine(this.createNetworkGlobe());
+	}
+}
