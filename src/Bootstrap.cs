@@ -13,7 +13,7 @@ public class Bootstrap : Renvolin_Base
 
 	public UnityEngine.GameObject environmentContainer;
 
-	public override void Start()
+	public virtual void Start()
 	{
 		UnityEngine.Debug.Log("--[ Loading Bootstrap ]--");
 

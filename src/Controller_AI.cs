@@ -7,7 +7,7 @@ public class Controller_AI : Controller_Mind
 
 	public float followDistanceMin;
 
-	public override bool isPlayer() =>
+	public virtual bool isPlayer() =>
 		false;
 
 	public Controller_AI()
@@ -28,7 +28,7 @@ public class Controller_AI : Controller_Mind
 		UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "loadSpaceship", new object[] { "Spaceship_Watcheye" }, typeof(UnityEngine.MonoBehaviour));
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 		string a = this.mode;
 
@@ -62,7 +62,7 @@ public class Controller_AI : Controller_Mind
 		}
 	}
 
-	public override void follow(UnityEngine.GameObject newTarget)
+	public virtual void follow(UnityEngine.GameObject newTarget)
 	{
 		this.target = newTarget;
 

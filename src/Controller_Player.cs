@@ -76,10 +76,10 @@ public class Controller_Player : Controller_Mind
 	public Controller_Player() =>
 		this.maxAIs = 5;
 
-	public override bool isPlayer() =>
+	public virtual bool isPlayer() =>
 		true;
 
-	public override void addAI()
+	public virtual void addAI()
 	{
 		if (this.AIs.length < this.maxAIs)
 		{
@@ -137,13 +137,13 @@ public class Controller_Player : Controller_Mind
 		return null;
 	}
 
-	public override void unloadSpaceship()
+	public virtual void unloadSpaceship()
 	{
 		UnityScript.Lang.UnityRuntimeServices.Invoke(this.playerCamera.GetComponent("Objects_Hierarchy"), "setParent", new object[] { this.playerSpawn.transform }, typeof(UnityEngine.MonoBehaviour));
 		UnityEngine.GameObject.Destroy(this.controllerSpaceship);
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 		if (this.controllerSpaceship)
 		{

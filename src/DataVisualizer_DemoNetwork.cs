@@ -1,7 +1,7 @@
 [System.Serializable]
 public class DataVisualizer_DemoNetwork : Environment_DataVisualizer
 {
-	public override void Start()
+	public virtual void Start()
 	{
 		this.destroyCurrentEnvironment();
 

@@ -1,7 +1,7 @@
 [System.Serializable]
 public class DataVisualizer_DemoNetworkGlobe : Environment_DataVisualizer
 {
-	public override void Start()
+	public virtual void Start()
 	{
 		UnityEngine.Debug.Log("--[ Loading DataVisualizer_DemoNetworkGlobe ]--");
 

@@ -12,7 +12,7 @@ public class StarSystem_Sol : Environment_StarSystem {
 
 	}
 
-	public override void Start() {
+	public virtual void Start() {
 
 		//Standard initialization function called by Unity when the GameObject this component is part of is instantiated
 		//will be called at an uncertain moment by Unity before Update

@@ -8,19 +8,19 @@ public class GUI_CameraTargeting : Renvolin_Base
 
 	private Transform target;
 	
-	public override void Start() {
+	public virtual void Start() {
 		playerCamera = GameObject.FindGameObjectWithTag("Player_Camera");
 	}
 	
-	public override void setTarget(Transform newTarget) {
+	public virtual void setTarget(Transform newTarget) {
 		target = newTarget;
 	}
 	
-	public override void unsetTarget() {
+	public virtual void unsetTarget() {
 		target = null;
 	}
 	
-	public override Transform getTarget() {
+	public virtual Transform getTarget() {
 		return target;
 	}
 }

@@ -16,7 +16,7 @@ public class Environment_StarSystem : Environment_Base
 	//	Internal
 	private GameObject environmentContainer;
 
-	public override GameObject createStarSystem(object systemName,object systemScale,object starName,object starScale,object starRotateX,object starRotateY,object starRotateZ,object skyboxMaterialPath) {
+	public virtual GameObject createStarSystem(object systemName,object systemScale,object starName,object starScale,object starRotateX,object starRotateY,object starRotateZ,object skyboxMaterialPath,Vector3 cameraPosition) {
 		//	Setup Environment
 		if (environmentContainer == null) environmentContainer = GameObject.FindGameObjectWithTag("Environment_Container");
 		starSystem = new GameObject();
@@ -33,11 +33,12 @@ public class Environment_StarSystem : Environment_Base
 
 		//	Setup Environment
 		RenderSettings.skybox = Resources.Load((string)skyboxMaterialPath) as Material;
+		GameObject.FindGameObjectWithTag("Player_Camera").transform.position = cameraPosition;
 		
 		return starSystem;
 	}
 
-	public override GameObject createPlanetsContainer() {
+	public virtual GameObject createPlanetsContainer() {
 		planets = new GameObject();
 		planets.name = "Planets";
 		planets.transform.parent = starSystem.transform;
@@ -46,7 +47,7 @@ public class Environment_StarSystem : Environment_Base
 
 		return planets;
 	}
-	public override GameObject createOrbitalControllersContainer() {
+	public virtual GameObject createOrbitalControllersContainer() {
 		orbitalControllers = new GameObject();
 		orbitalControllers.name = "Orbital Controllers";
 		orbitalControllers.transform.parent = starSystem.transform;
@@ -57,7 +58,7 @@ public class Environment_StarSystem : Environment_Base
 	}
 
 	//	Star
-	public override void createStar(object starName,object starScale,object starRotateX,object starRotateY,object starRotateZ) {
+	public virtual void createStar(object starName,object starScale,object starRotateX,object starRotateY,object starRotateZ) {
 		star = (GameObject) Instantiate(Resources.Load("Prefabs/Sphere_Fixed"),new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f));
 		star.name = (string)starName;
 		star.transform.parent = starSystem.transform;
@@ -71,7 +72,7 @@ public class Environment_StarSystem : Environment_Base
 
 		createStarLight();
 	}
-	public override void createStarLight() {
+	public virtual void createStarLight() {
 		starLight = new GameObject();
 		starLight.name = "Star Light";
 		starLight.transform.parent = star.transform;
@@ -103,7 +104,7 @@ public class Environment_StarSystem : Environment_Base
 	}
 	
 	//	Planets
-	public override void createPlanet(object planetName,object planetMaterialName,object planetScale,object planetRotationRate,object planetDistance,object planetAxialTilt,object orbitalInclination,object orbitalSpeed) {
+	public virtual void createPlanet(object planetName,object planetMaterialName,object planetScale,object planetRotationRate,object planetDistance,object planetAxialTilt,object orbitalInclination,object orbitalSpeed) {
 		Debug.Log("createPlanet("  +  planetName  +  ");");
 		GameObject planetObject;
 		GameObject planetHolder;

@@ -276,9 +276,9 @@ public class GUI_Player : MonoBehaviour
 					case "fov":
 						try {
 							var newFOV = UnityScript.Lang.UnityBuiltins.parseFloat(cParsed[1]);
-							((Camera)parentController.playerCamera).fieldOfView = Mathf.Clamp(newFOV, 30f, 150f);
+							parentController.playerCamera.GetComponent<Camera>().fieldOfView = Mathf.Clamp(newFOV, 30f, 150f);
 							addConsoleMessage("[/fov]:");
-							addConsoleMessage(("Setting fov : " + ((Camera)parentController.playerCamera).fieldOfView));
+							addConsoleMessage(("Setting fov : " + parentController.playerCamera.GetComponent<Camera>().fieldOfView));
 						} catch (Exception e) {
 							addConsoleMessage("ERROR : Invalid fov");
 						}

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class DataVisualizer_DemoNetworkGrid : Environment_DataVisualizer
 {
-	public override void Start()
+	public virtual void Start()
 	{
 		this.destroyCurrentEnvironment();
 		this.createNetworkGrid();

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Environment_Base : Renvolin_Base
 {
-	public override void destroyCurrentEnvironment()
+	public virtual void destroyCurrentEnvironment()
 	{
 		try
 		{

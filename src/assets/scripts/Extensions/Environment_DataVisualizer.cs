@@ -30,7 +30,7 @@ public class Environment_DataVisualizer : Environment_Base
 	
 	private Dictionary<string,GameObject> dataPoints;
 	
-	public override void createNetworkGrid()
+	public virtual void createNetworkGrid()
 	{
 		if (this.environmentContainer == null) this.environmentContainer = GameObject.FindGameObjectWithTag("Environment_Container");
 		this.networkGrid = new GameObject();
@@ -42,7 +42,7 @@ public class Environment_DataVisualizer : Environment_Base
 		this.createGridLight();
 	}
 	
-	public override IEnumerator createNetworkGlobe()
+	public virtual IEnumerator createNetworkGlobe()
 	{
 		if (this.environmentContainer == null) this.environmentContainer = GameObject.FindGameObjectWithTag("Environment_Container");
 		this.networkGlobe = new GameObject();
@@ -63,7 +63,7 @@ public class Environment_DataVisualizer : Environment_Base
 		this.addGlobeDatapoint(sMyIP);
 	}
 	
-	public override void addDemoDatapoints()
+	public virtual void addDemoDatapoints()
 	{
 		this.addGlobeDatapoint("235.223.97.200");
 		this.addGlobeDatapoint("2.146.8.178");
@@ -87,13 +87,13 @@ public class Environment_DataVisualizer : Environment_Base
 		this.addGlobeDatapoint("230.251.61.100");
 	}
 	
-	public override void addConsoleMessage(object sMessage)
+	public virtual void addConsoleMessage(object sMessage)
 	{
 		if (!playerController) this.playerController = GameObject.FindGameObjectWithTag("PlayerController");
 		UnityRuntimeServices.Invoke(this.playerController.GetComponent("GUI_Player"), "addConsoleMessage", new object[]{sMessage}, typeof(MonoBehaviour));
 	}
 	
-	public override void setupCamera()
+	public virtual void setupCamera()
 	{
 		playerCamera = GameObject.FindGameObjectWithTag("Player_Camera");
 		Physics_MouseOrbit o = playerCamera.AddComponent<Physics_MouseOrbit>();
@@ -103,7 +103,7 @@ public class Environment_DataVisualizer : Environment_Base
 		o.enable(this.networkGlobeEarth.transform);
 	}
 	
-	public override void createEarth()
+	public virtual void createEarth()
 	{
 		this.networkGlobeEarth = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Sphere_Fixed"), new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
 		this.networkGlobeEarth.name = "Earth";
@@ -127,7 +127,7 @@ public class Environment_DataVisualizer : Environment_Base
 		UnityRuntimeServices.Invoke(this.networkGlobeEarth.GetComponent("Objects_Fixed_Orientation_Toolbox"), "setMaterial", new object[]{"Materials/planet_earth_70percent"}, typeof(MonoBehaviour));
 	}
 	
-	public override void createDatapointsContainer()
+	public virtual void createDatapointsContainer()
 	{
 		this.dataPointsContainer = new GameObject();
 		this.dataPointsContainer.name = "Datapoints_Container";
@@ -136,7 +136,7 @@ public class Environment_DataVisualizer : Environment_Base
 		this.dataPointsContainer.transform.parent = this.networkGlobe.transform;
 	}
 	
-	public override void addGlobeDatapoint(object sAddress)
+	public virtual void addGlobeDatapoint(object sAddress)
 	{
 		sAddress = UnityRuntimeServices.Invoke(sAddress, "Trim", new object[0], typeof(MonoBehaviour));
 		if (null == this.dataPoints) this.dataPoints = new Dictionary<string,GameObject>();
@@ -148,7 +148,7 @@ public class Environment_DataVisualizer : Environment_Base
 		else this.addConsoleMessage(RuntimeServices.InvokeBinaryOperator("op_Addition", "Datapoint already exists: ", sAddress));
 	}
 	
-	public override IEnumerator addGlobeDatapoint_delayed(object sAddress)
+	public virtual IEnumerator addGlobeDatapoint_delayed(object sAddress)
 	{
 		float latitude = 0;
 		float longitude = 0;
@@ -218,7 +218,7 @@ public class Environment_DataVisualizer : Environment_Base
 		}
 	}
 	
-	public override void createGlobeLights()
+	public virtual void createGlobeLights()
 	{
 		this.networkGlobeLight = new GameObject();
 		this.networkGlobeLight.name = "Lights";
@@ -232,7 +232,7 @@ public class Environment_DataVisualizer : Environment_Base
 		this.createGlobeLight(0, 0, -10);
 	}
 	
-	public override void createGlobeLight(object x, object y, object z)
+	public virtual void createGlobeLight(object x, object y, object z)
 	{
 		GameObject lightNode = new GameObject();
 		lightNode.name = "Globe Light";
@@ -244,7 +244,7 @@ public class Environment_DataVisualizer : Environment_Base
 		lightNode.transform.position = new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z));
 	}
 	
-	public override void createGridLight()
+	public virtual void createGridLight()
 	{
 		this.networkGridLight = new GameObject();
 		this.networkGridLight.name = "Light";
@@ -256,7 +256,7 @@ public class Environment_DataVisualizer : Environment_Base
 		(this.networkGridLight.GetComponent<Light>() as Light).intensity = 1.5f;
 	}
 	
-	public override void createGridNode(object IP)
+	public virtual void createGridNode(object IP)
 	{
 		object nodeSplit = UnityRuntimeServices.Invoke(IP, "split", new object[]{"."[0]}, typeof(MonoBehaviour));
 		object ip1 = RuntimeServices.GetSlice(nodeSplit, string.Empty, new object[]{0});

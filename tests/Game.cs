@@ -1,0 +1,48 @@
+// Test helper: starts the game as the Player does (the scene's one "Bootstrap" object on the engine stand-in),
+// types commands into its console and reads what the frames drew and logged.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+	public static StringWriter Log { get; private set; }
+
+	public static void Start()
+	{
+		Engine.Reset();
+		Log = new StringWriter();
+		Console.SetOut(Log);
+		Console.SetError(Log);
+		GameObject bootstrap = new GameObject();
+		bootstrap.name = "Bootstrap";
+		bootstrap.AddComponent<Bootstrap>();
+		Frames(3);
+	}
+
+	public static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			Engine.Frame();
+		}
+	}
+
+	public static void Command(string line)
+	{
+		Engine.TypeText(line);
+		Frames(1);
+		Engine.Hold(KeyCode.Return);
+		Frames(1);
+		Engine.Release(KeyCode.Return);
+		Frames(3);
+	}
+
+	public static string[] Screen(string kind) => Engine.ScreenItems.Where(i => i.StartsWith(kind + " ")).Select(i => i.Substring(i.IndexOf(") ") + 2)).ToArray();
+
+	public static GameObject Find(string name) => Engine.Objects.Single(o => o.name == name);
+}
