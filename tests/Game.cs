@@ -42,7 +42,15 @@ static class Game
 		Frames(3);
 	}
 
-	public static string[] Screen(string kind) => Engine.ScreenItems.Where(i => i.StartsWith(kind + " ")).Select(i => i.Substring(i.IndexOf(") ") + 2)).ToArray();
+	public static void Click(float x, float y)
+	{
+		Engine.Click(x, y);
+		Frames(3);
+	}
+
+	public static string[] Items(string start) => Engine.ScreenItems.Where(i => i.StartsWith(start)).ToArray();
+
+	public static string[] Lines() => Items("Label ").Select(i => i.Substring(i.IndexOf(") ") + 2)).ToArray();
 
 	public static GameObject Find(string name) => Engine.Objects.Single(o => o.name == name);
 }

@@ -22,6 +22,6 @@ public class StartTests
 		Assert.NotNull(camera.GetComponent<Camera>());
 		Assert.NotNull(camera.GetComponent<Objects_Hierarchy>());
 		Assert.Equal(player.transform, Game.Find("Player Spawn").transform.parent);
-		Assert.Contains("1: System loaded.  See /help for more information.", Game.Screen("Label"));
+		Assert.Contains("1: System loaded.  See /help for more information.", Game.Lines());
 	}
 }
