@@ -81,8 +81,7 @@ static class Program
 			case "scene":
 				foreach (GameObject o in Engine.Objects)
 				{
-					Vector3 p = o.transform.position;
-					Console.WriteLine(Path(o.transform) + " [" + o.tag + "] (" + p.x.ToString("0.###", CultureInfo.InvariantCulture) + ", " + p.y.ToString("0.###", CultureInfo.InvariantCulture) + ", " + p.z.ToString("0.###", CultureInfo.InvariantCulture) + ")");
+					Console.WriteLine(Path(o.transform) + " [" + o.tag + "] " + Text(o.transform.position) + " forward " + Text(o.transform.forward));
 				}
 				break;
 			case "":
@@ -91,6 +90,8 @@ static class Program
 				throw new FormatException("not a command");
 		}
 	}
+
+	static string Text(Vector3 v) => string.Format(CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###}, {2:0.###})", v.x, v.y, v.z);
 
 	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 

@@ -50,7 +50,7 @@ static class Game
 
 	public static string[] Items(string start) => Engine.ScreenItems.Where(i => i.StartsWith(start)).ToArray();
 
-	public static string[] Lines() => Items("Label ").Select(i => i.Substring(i.IndexOf(") ") + 2)).ToArray();
+	public static string[] Lines() => Items("Label (2, ").Select(i => i.Substring(i.IndexOf(") ") + 2)).ToArray();
 
 	public static GameObject Find(string name) => Engine.Objects.Single(o => o.name == name);
 }

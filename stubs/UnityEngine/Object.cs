@@ -86,9 +86,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => (T) GetComponent(typeof(T));
 
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+		public Component GetComponent(Type type) => Alive().components.FirstOrDefault(type.IsInstanceOfType);
 
-		public Component GetComponent(string className) => components.FirstOrDefault(c => c.GetType().Name == className);
+		public Component GetComponent(string className) => Alive().components.FirstOrDefault(c => c.GetType().Name == className);
+
+		GameObject Alive() => destroyed ? throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.") : this;
 
 		public Component[] GetComponentsInChildren(Type type) =>
 			components.Where(type.IsInstanceOfType).Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren(type))).ToArray();
@@ -130,6 +132,13 @@ namespace UnityEngine
 		public Component GetComponent(string className) => gameObject.GetComponent(className);
 
 		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
+	}
+
+	internal class MissingReferenceException : SystemException
+	{
+		internal MissingReferenceException(string message) : base(message)
+		{
+		}
 	}
 
 	public class Behaviour : Component
