@@ -79,6 +79,7 @@ static class Program
 				}
 				break;
 			case "scene":
+				Console.WriteLine("skybox " + (RenderSettings.skybox ? RenderSettings.skybox.name : "none"));
 				foreach (GameObject o in Engine.Objects)
 				{
 					Console.WriteLine(Path(o.transform) + " [" + o.tag + "] " + Text(o.transform.position) + " forward " + Text(o.transform.forward));

@@ -254,6 +254,7 @@ public class GUI_Player : MonoBehaviour
 						addConsoleMessage("/loadenvironment is currently broken and being worked on (if it is not working, this is why)");
 						try {
 							var sEnvironmentName = cParsed[1];
+							environmentContainer.AddComponent(sEnvironmentName);
 						} catch (Exception e) {
 
 						}
