@@ -42,6 +42,16 @@ static class Game
 		Frames(3);
 	}
 
+	// Runs frames, paced so that web requests can answer, until the condition holds (or ten seconds have passed).
+	public static void Until(Func<bool> condition)
+	{
+		for (int i = 0; i < 1000 && !condition(); i++)
+		{
+			Frames(1);
+			System.Threading.Thread.Sleep(10);
+		}
+	}
+
 	public static void Click(float x, float y)
 	{
 		Engine.Click(x, y);
