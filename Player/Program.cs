@@ -26,7 +26,7 @@ static class Program
 			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			try
 			{
-				Do(line.Trim(), words);
+				Do(line, words);
 			}
 			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
 			{
@@ -50,7 +50,7 @@ static class Program
 		switch (words.Length > 0 ? words[0] : string.Empty)
 		{
 			case "type":
-				Engine.TypeText(line.Substring(4).TrimStart());
+				Engine.TypeText(line.TrimStart().Substring(5));
 				break;
 			case "hold":
 				Engine.Hold(Enum.Parse<KeyCode>(words[1]));

@@ -12,12 +12,18 @@ static class Game
 {
 	public static StringWriter Log { get; private set; }
 
-	public static void Start()
+	// An empty world, as a scene that holds only what the test places.
+	public static void Empty()
 	{
 		Engine.Reset();
 		Log = new StringWriter();
 		Console.SetOut(Log);
 		Console.SetError(Log);
+	}
+
+	public static void Start()
+	{
+		Empty();
 		GameObject bootstrap = new GameObject();
 		bootstrap.name = "Bootstrap";
 		bootstrap.AddComponent<Bootstrap>();

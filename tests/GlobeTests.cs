@@ -46,6 +46,7 @@ public class GlobeTests : IClassFixture<GeoServer>
 		Game.Command("/setconsole 3");
 		Game.Command("/adddatapoint 130.113.210.102");
 		Game.Command("/loadnetworkdemo");
+		Game.Until(() => Said("ERROR : Could not lookup 127.0.0.1"));
 		Game.Command("/adddatapoint 130.113.210.102");
 		Game.Until(() => Said("Datapoint added : 130.113.210.102 (Lat/Lon : -43.6319/79.3716)"));
 		Game.Command("/adddatapoint 130.113.210.102");
@@ -65,7 +66,8 @@ public class GlobeTests : IClassFixture<GeoServer>
 		Game.Command("/setconsole 3");
 		Game.Command("/loadnetworkdemo");
 		Game.Command("/adddemodatapoints");
-		Game.Until(() => Said("ERROR : Could not lookup 230.251.61.100"));
+		Game.Until(() => Said("ERROR : Could not lookup 230.251.61.100") && Engine.Objects.Count(o => o.name.StartsWith("Datapoint_Container_")) >= 17);
+		Game.Frames(10);
 
 		Assert.Equal(17, Engine.Objects.Count(o => o.name.StartsWith("Datapoint_Container_")));
 		Assert.True(Said("ERROR : Could not lookup 230.251.61.100"));
