@@ -149,9 +149,10 @@ public class ComponentTests
 		Game.Empty();
 		Physics_Rotate spinner = Place<Physics_Rotate>("Spinner");
 		spinner.xSpeed = 60;
-		spinner.xOrient = 0.5f;
+		spinner.xOrient = 30;
 		Game.Frames(1);
 		Quaternion before = spinner.transform.rotation;
+		Assert.Equal(-0.5f, spinner.transform.forward.y, 3);
 		Game.Frames(60);
 		Assert.Equal(1, Game.Log.ToString().Split("--reorienting x").Length - 1);
 		Assert.True(Vector3.Distance(before * Quaternion.AngleAxis(60, Vector3.up) * Vector3.forward, spinner.transform.forward) < 0.001f);

@@ -21,6 +21,7 @@ public class EnvironmentTests
 		Assert.Equal(new Vector3(-7.3f, -5.1f, -48.5f), Game.Find("Player Camera").transform.position);
 		GameObject[] planets = Engine.Objects.Where(o => o.name.StartsWith("Container for ")).ToArray();
 		Assert.Equal(9, planets.Length);
+		Assert.Equal(-System.MathF.Sin(3.38f * Mathf.Deg2Rad), Game.Find("Mercury").transform.forward.y, 3);
 		Vector3[] before = planets.Select(p => p.transform.position).ToArray();
 		Game.Frames(600);
 

@@ -140,7 +140,7 @@ public class Environment_StarSystem : Environment_Base
 		orbitController.transform.parent = orbitalControllers.transform;
 		planetHolderPosition.transform.position = new Vector3(System.Convert.ToSingle(planetDistance),0f,0f);
 		Quaternion orbitRotation = orbitController.transform.rotation;
-		orbitRotation.x = System.Convert.ToSingle(orbitalInclination);
+		orbitRotation = Quaternion.Euler(System.Convert.ToSingle(orbitalInclination),orbitRotation.eulerAngles.y,orbitRotation.eulerAngles.z);
 		orbitController.transform.rotation = orbitRotation;
 		Physics_Orbiter planetPhysicsOrbiter = planetHolder.AddComponent<Physics_Orbiter>();
 		planetPhysicsOrbiter.centerOfGravity = orbitController.transform;

@@ -82,6 +82,17 @@ namespace UnityEngine
 
 		public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Vector3 forward = this * Vector3.forward;
+				float x = System.MathF.Asin(Mathf.Clamp(-forward.y, -1, 1)) / Mathf.Deg2Rad, y = System.MathF.Atan2(forward.x, forward.z) / Mathf.Deg2Rad;
+				Vector3 right = Inverse(Euler(x, y, 0)) * this * Vector3.right;
+				return new Vector3((x + 360) % 360, (y + 360) % 360, (System.MathF.Atan2(right.y, right.x) / Mathf.Deg2Rad + 360) % 360);
+			}
+		}
+
 		public static Quaternion AngleAxis(float angle, Vector3 axis) => From(Numerics.Quaternion.CreateFromAxisAngle(Numerics.Vector3.Normalize(axis.N), angle * Mathf.Deg2Rad));
 
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)

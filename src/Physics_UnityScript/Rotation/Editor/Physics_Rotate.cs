@@ -42,7 +42,7 @@ public class Physics_Rotate : MonoBehaviour
 			{
 				Debug.Log ( "--reorienting x" );
 				Quaternion rotation = cachedTransform.rotation ;
-				rotation.x = xOrient ;
+				rotation = Quaternion.Euler ( xOrient, rotation.eulerAngles.y, rotation.eulerAngles.z ) ;
 				cachedTransform.rotation = rotation ;
 				xOriented = true ;
 			}
