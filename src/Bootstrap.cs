@@ -37,7 +37,7 @@ public class Bootstrap : Renvolin_Base
 		this.controllerPlayer = new UnityEngine.GameObject();
 		this.controllerPlayer.name = "Player Controller";
 		this.controllerPlayer.tag = "PlayerController";
-		this.controllerPlayer.transform.position = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+		this.controllerPlayer.transform.position = new UnityEngine.Vector3(0, 0, 0);
 		this.controllerPlayer.AddComponent<Controller_Player>();
 		Boo.Lang.Runtime.RuntimeServices.SetProperty(this.controllerPlayer.GetComponent("Controller_Player"), "parentObject", this.controllerPlayer);
 	}

@@ -22,7 +22,7 @@ public class Controller_AI : Controller_Mind
 		this.controllerSpaceship = new UnityEngine.GameObject();
 		this.controllerSpaceship.transform.parent = this.transform;
 		this.controllerSpaceship.name = "AI Spaceship Controller";
-		this.controllerSpaceship.transform.position = new UnityEngine.Vector3((float)150, (float)150, (float)150);
+		this.controllerSpaceship.transform.position = new UnityEngine.Vector3(150, 150, 150);
 		this.controllerSpaceship.AddComponent<Controller_Spaceship>();
 		Boo.Lang.Runtime.RuntimeServices.SetProperty(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "parentController", this);
 		UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "loadSpaceship", new object[] { "Spaceship_Watcheye" }, typeof(UnityEngine.MonoBehaviour));
@@ -42,7 +42,7 @@ public class Controller_AI : Controller_Mind
 			{
 				UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "pointAt", new object[] { this.target }, typeof(UnityEngine.MonoBehaviour));
 
-				if (UnityEngine.Vector3.Distance((UnityEngine.Vector3)(object)UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)), "transform"), "position"), this.target.transform.position) > this.followDistanceMin)
+				if (UnityEngine.Vector3.Distance((UnityEngine.Vector3)UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)), "transform"), "position"), this.target.transform.position) > this.followDistanceMin)
 				{
 					UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "isBoosting", new object[] { true }, typeof(UnityEngine.MonoBehaviour));
 				}

@@ -85,7 +85,7 @@ public class Controller_Player : Controller_Mind
 		{
 			UnityEngine.GameObject gameObject = new UnityEngine.GameObject();
 			gameObject.name = "AI Controller";
-			gameObject.transform.position = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+			gameObject.transform.position = new UnityEngine.Vector3(0, 0, 0);
 			gameObject.AddComponent<Controller_AI>();
 			UnityScript.Lang.UnityRuntimeServices.Invoke(gameObject.GetComponent("Controller_AI"), "follow", new object[] { UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)) }, typeof(UnityEngine.MonoBehaviour));
 			this.AIs.Add(gameObject);
@@ -129,7 +129,7 @@ public class Controller_Player : Controller_Mind
 		this.controllerSpaceship = new UnityEngine.GameObject();
 		this.controllerSpaceship.transform.parent = this.transform;
 		this.controllerSpaceship.name = "Spaceship Controller";
-		this.controllerSpaceship.transform.position = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+		this.controllerSpaceship.transform.position = new UnityEngine.Vector3(0, 0, 0);
 		this.controllerSpaceship.AddComponent<Controller_Spaceship>();
 		Boo.Lang.Runtime.RuntimeServices.SetProperty(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "parentController", this);
 		UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "loadSpaceship", new object[] { shipName }, typeof(UnityEngine.MonoBehaviour));

@@ -21,47 +21,47 @@ public class Controller_Spaceship : UnityEngine.MonoBehaviour
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isBoosting(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isBoosting", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isBoosting", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isTurningLeft(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTurningLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTurningLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isTurningRight(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTurningRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTurningRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isTiltingUp(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTiltingUp", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTiltingUp", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isTiltingDown(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTiltingDown", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTiltingDown", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isRollingLeft(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isRollingLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isRollingLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isRollingRight(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isRollingRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isRollingRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isStraifingLeft(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isStraifingRight(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isStraifingUp(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingUp", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingUp", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
 	public virtual object isStraifingDown(bool bNew) =>
-		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingDown", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : (object)null;
+		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingDown", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
 	public virtual void Start()
 	{
@@ -89,7 +89,7 @@ public class Controller_Spaceship : UnityEngine.MonoBehaviour
 	{
 		if (shipName != null)
 		{
-			this.spaceship = (UnityEngine.GameObject) UnityEngine.GameObject.Instantiate(UnityEngine.Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("Prefabs/", shipName)), new UnityEngine.Vector3((float)UnityEngine.Random.Range(60, 100), (float)UnityEngine.Random.Range(60, 100), (float)UnityEngine.Random.Range(60, 100)), UnityEngine.Quaternion.Euler((float)0, (float)0, (float)0));
+			this.spaceship = (UnityEngine.GameObject) UnityEngine.GameObject.Instantiate(UnityEngine.Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("Prefabs/", shipName)), new UnityEngine.Vector3(UnityEngine.Random.Range(60, 100), UnityEngine.Random.Range(60, 100), UnityEngine.Random.Range(60, 100)), UnityEngine.Quaternion.Euler(0, 0, 0));
 			this.spaceship.transform.parent = this.transform;
 
 			this.spaceshipCPU = this.spaceship.AddComponent<Spaceship_CPU>();

@@ -238,9 +238,9 @@ public class Environment_DataVisualizer : Environment_Base
 		lightNode.name = "Globe Light";
 		lightNode.transform.parent = this.networkGlobeLight.transform;
 		lightNode.AddComponent(typeof(Light));
-		(lightNode.GetComponent<Light>() as Light).type = LightType.Point;
-		(lightNode.GetComponent<Light>() as Light).range = 100000;
-		(lightNode.GetComponent<Light>() as Light).intensity = 0.5f;
+		lightNode.GetComponent<Light>().type = LightType.Point;
+		lightNode.GetComponent<Light>().range = 100000;
+		lightNode.GetComponent<Light>().intensity = 0.5f;
 		lightNode.transform.position = new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z));
 	}
 	
@@ -251,9 +251,9 @@ public class Environment_DataVisualizer : Environment_Base
 		this.networkGridLight.transform.parent = this.networkGrid.transform;
 		this.networkGridLight.transform.position = new Vector3(0, 0, 0);
 		this.networkGridLight.AddComponent(typeof(Light));
-		(this.networkGridLight.GetComponent<Light>() as Light).type = LightType.Point;
-		(this.networkGridLight.GetComponent<Light>() as Light).range = 100000;
-		(this.networkGridLight.GetComponent<Light>() as Light).intensity = 1.5f;
+		this.networkGridLight.GetComponent<Light>().type = LightType.Point;
+		this.networkGridLight.GetComponent<Light>().range = 100000;
+		this.networkGridLight.GetComponent<Light>().intensity = 1.5f;
 	}
 	
 	public virtual void createGridNode(object IP)

@@ -187,7 +187,7 @@ public class GUI_Player : MonoBehaviour
 			
 			if(GUI.Button(new Rect((Screen.width - consoleScrollButtonW - (consoleScrollButtonP*2)), (consoleY + consoleScrollButtonP + offset_Extra), consoleScrollButtonW, consoleScrollButtonH),"^")) {
 				consoleScrollBack++;
-				if(consoleScrollBack > (consoleMessages.length - consoleLinesCount)) consoleScrollBack = (Int32) (consoleMessages.length - consoleLinesCount);
+				if(consoleScrollBack > (consoleMessages.length - consoleLinesCount)) consoleScrollBack = consoleMessages.length - consoleLinesCount;
 			}
 			if(GUI.Button(new Rect((Screen.width - consoleScrollButtonW - (consoleScrollButtonP*2)), (consoleY + consoleH - (CLIHeight + (CLIPadding * 2)) - (consoleScrollButtonH + (consoleScrollButtonP*2))), consoleScrollButtonW, consoleScrollButtonH),"V")) {
 				consoleScrollBack--;

@@ -40,7 +40,7 @@ public class Physics_MouseOrbit : MonoBehaviour
 		{
 			playerController = GameObject.FindGameObjectWithTag ( "PlayerController" );
 		}
-		UnityRuntimeServices.Invoke ( ((MonoBehaviour) playerController.GetComponent ( "GUI_Player" ) ), "addConsoleMessage", new object[] { sMessage}, typeof ( MonoBehaviour ) );
+		UnityRuntimeServices.Invoke ( playerController.GetComponent ( "GUI_Player" ), "addConsoleMessage", new object[] { sMessage}, typeof ( MonoBehaviour ) );
 	}
 	
 	public void OnGUI ()

@@ -200,7 +200,7 @@ public class Spaceship_CPU : MonoBehaviour
 	public Component[] getChildren ()
 	{
 		Component[] children = null ;
-		children = ( ( Component[] ) ( cachedTransform.gameObject.GetComponentsInChildren ( typeof ( Component ) ) ));
+		children = cachedTransform.gameObject.GetComponentsInChildren ( typeof ( Component ) );
 		return children ;
 	}
 	
@@ -209,7 +209,7 @@ public class Spaceship_CPU : MonoBehaviour
 		GameObject hull = null ;
 		int i = 0 ;
 		Component[] children = getChildren ();
-		while ( i < ((System.Array)(children)).Length )
+		while ( i < children.Length )
 		{
 			if ( children [ i ] .tag == tag_name )
 			{
@@ -230,13 +230,13 @@ public class Spaceship_CPU : MonoBehaviour
 		UnityScript.Lang.Array engines = new UnityScript.Lang.Array () ;
 		int i = 0 ;
 		Component[] children = getChildren ();
-		while ( i < ((System.Array)(children)).Length )
+		while ( i < children.Length )
 		{
 			if ( children [ i ] .tag == tag_name )
 			{
-				if ( RuntimeServices.EqualityOperator ( ((object)( children [ i ] )).GetType (), typeof ( Transform ) ) )
+				if ( RuntimeServices.EqualityOperator ( children [ i ] .GetType (), typeof ( Transform ) ) )
 				{
-					if ( RuntimeServices.EqualityOperator ( ((object)( children [ i ] .gameObject )).GetType (), typeof ( GameObject ) ) )
+					if ( RuntimeServices.EqualityOperator ( children [ i ] .gameObject.GetType (), typeof ( GameObject ) ) )
 					{
 						engines.Add ( children [ i ] .gameObject );
 					}
@@ -258,7 +258,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesForward;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -273,7 +273,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesForward;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -288,7 +288,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesBottom;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -303,7 +303,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesBottom;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -318,7 +318,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesTop;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -333,7 +333,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesTop;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -348,7 +348,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesRight;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -363,7 +363,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesRight;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -378,7 +378,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesLeft;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -393,7 +393,7 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			int i = 0 ;
 			GameObject[] values = enginesLeft;
-			while ( i < ((System.Array)(values)).Length )
+			while ( i < values.Length )
 			{
 				GameObject cachedObject = values [ i ] ;
 				pse = ( ( Physics_SpaceshipEngine ) ( cachedObject.GetComponent ( "Physics_SpaceshipEngine" ) ));
@@ -458,14 +458,14 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			lockCameraToShip = true ;
 			playerCamera = GameObject.FindGameObjectWithTag ( "Player_Camera" );
-			UnityRuntimeServices.Invoke ( ((MonoBehaviour) playerCamera.GetComponent ( "Objects_Hierarchy" ) ), "setParent", new object[] { shipHull.transform}, typeof ( MonoBehaviour ) );
-			Component physicsMouseOrbit = ( ( Component ) ( playerCamera.GetComponent ( "Physics_MouseOrbit" ) ) );
+			UnityRuntimeServices.Invoke ( playerCamera.GetComponent ( "Objects_Hierarchy" ), "setParent", new object[] { shipHull.transform}, typeof ( MonoBehaviour ) );
+			Component physicsMouseOrbit = playerCamera.GetComponent ( "Physics_MouseOrbit" );
 			if ( physicsMouseOrbit == null )
 			{
 				physicsMouseOrbit = playerCamera.AddComponent<Physics_MouseOrbit>();
 			}
-			UnityRuntimeServices.Invoke ( ((MonoBehaviour) physicsMouseOrbit), "enable", new object[] { shipHull.transform}, typeof ( MonoBehaviour ) );
-			UnityRuntimeServices.Invoke ( ((MonoBehaviour) physicsMouseOrbit), "setCameraLockedToShip", new object[] { true}, typeof ( MonoBehaviour ) );
+			UnityRuntimeServices.Invoke ( physicsMouseOrbit, "enable", new object[] { shipHull.transform}, typeof ( MonoBehaviour ) );
+			UnityRuntimeServices.Invoke ( physicsMouseOrbit, "setCameraLockedToShip", new object[] { true}, typeof ( MonoBehaviour ) );
 		}
 	}
 	
@@ -475,15 +475,15 @@ public class Spaceship_CPU : MonoBehaviour
 		{
 			lockCameraToShip = false ;
 			playerCamera = GameObject.FindGameObjectWithTag ( "Player_Camera" );
-			UnityRuntimeServices.Invoke ( ((MonoBehaviour) playerCamera.GetComponent ( "Objects_Hierarchy" ) ), "setParent", new object[] { cachedTransform}, typeof ( MonoBehaviour ) );
-			Component physicsMouseOrbit = ( ( Component ) ( playerCamera.GetComponent ( "Physics_MouseOrbit" ) ) );
+			UnityRuntimeServices.Invoke ( playerCamera.GetComponent ( "Objects_Hierarchy" ), "setParent", new object[] { cachedTransform}, typeof ( MonoBehaviour ) );
+			Component physicsMouseOrbit = playerCamera.GetComponent ( "Physics_MouseOrbit" );
 			if ( physicsMouseOrbit == null )
 			{
 				playerCamera.AddComponent<Physics_MouseOrbit>();
 				physicsMouseOrbit = playerCamera.GetComponent<Physics_MouseOrbit>();
 			}
-			UnityRuntimeServices.Invoke ( ((MonoBehaviour) physicsMouseOrbit), "enable", new object[] { shipHull.transform}, typeof ( MonoBehaviour ) );
-			UnityRuntimeServices.Invoke ( ((MonoBehaviour) physicsMouseOrbit), "setCameraLockedToShip", new object[] { false}, typeof ( MonoBehaviour ) );
+			UnityRuntimeServices.Invoke ( physicsMouseOrbit, "enable", new object[] { shipHull.transform}, typeof ( MonoBehaviour ) );
+			UnityRuntimeServices.Invoke ( physicsMouseOrbit, "setCameraLockedToShip", new object[] { false}, typeof ( MonoBehaviour ) );
 		}
 	}
 	
