@@ -30,13 +30,11 @@ public class Controller_AI : Controller_Mind
 
 	public virtual void Update()
 	{
-		string a = this.mode;
-
-		if (a == string.Empty || a == "stationary")
+		if (this.mode == string.Empty || this.mode == "stationary")
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "isBoosting", new object[] { false }, typeof(UnityEngine.MonoBehaviour));
 		}
-		else if (a == "following")
+		else if (this.mode == "following")
 		{
 			if (this.target != null && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)), null))
 			{
@@ -52,7 +50,7 @@ public class Controller_AI : Controller_Mind
 				}
 			}
 		}
-		else if (a == "patrolling")
+		else if (this.mode == "patrolling")
 		{
 			return;
 		}

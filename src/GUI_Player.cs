@@ -165,8 +165,7 @@ public class GUI_Player : MonoBehaviour
 		
 		GUI.Box(new Rect(consoleX, consoleY, consoleW, consoleH), string.Empty);
 		if(0 != consoleDisplayMode) {
-			int consoleLineHeight_Plus_consoleLinePadding = consoleLineHeight + consoleLinePadding;
-			int consoleLinesCount = (int) Mathf.Floor((consoleH/consoleLineHeight_Plus_consoleLinePadding)) - 1;
+			int consoleLinesCount = (int) Mathf.Floor((consoleH/(consoleLineHeight + consoleLinePadding))) - 1;
 			int consoleScrollStart = Mathf.Max(((consoleMessages.length - consoleLinesCount) - consoleScrollBack), 0);
 			int consoleScrollStop = Mathf.Min((consoleScrollStart + consoleLinesCount), consoleMessages.length);
 			

@@ -35,7 +35,6 @@ public class Physics_SpaceshipEngine : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool thisConflictsWithIsThrusting = true ;
 		if ( isThrusting )
 		{
 			if ( cachedParticleSystem != null )
@@ -50,7 +49,7 @@ public class Physics_SpaceshipEngine : MonoBehaviour
 		{
 			if ( cachedParticleSystem != null )
 			{
-				if ( cachedParticleSystem.enableEmission == thisConflictsWithIsThrusting )
+				if ( cachedParticleSystem.enableEmission )
 				{
 					cachedParticleSystem.enableEmission = false ;
 				}

@@ -199,9 +199,7 @@ public class Spaceship_CPU : MonoBehaviour
 	
 	public Component[] getChildren ()
 	{
-		Component[] children = null ;
-		children = cachedTransform.gameObject.GetComponentsInChildren ( typeof ( Component ) );
-		return children ;
+		return cachedTransform.gameObject.GetComponentsInChildren ( typeof ( Component ) );
 	}
 	
 	public GameObject findHull ( string tag_name )
