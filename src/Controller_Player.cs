@@ -116,7 +116,7 @@ public class Controller_Player : Controller_Mind
 		this.playerSpawn.tag = "Player_Spawn";
 	}
 
-	[Boo.Lang.DuckTypedAttribute()]	// (string shipName) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public override object loadSpaceship(string shipName)
 	{
 		if (shipName == string.Empty)

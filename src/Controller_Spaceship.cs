@@ -15,51 +15,51 @@ public class Controller_Spaceship : UnityEngine.MonoBehaviour
 
 	private string loadSpaceshipName;
 
-	[Boo.Lang.DuckTypedAttribute()]	// () =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isPlayer() =>
 		UnityScript.Lang.UnityRuntimeServices.Invoke(this.parentController, "isPlayer", new object[] {  }, typeof(UnityEngine.MonoBehaviour));
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isBoosting(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isBoosting", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isTurningLeft(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTurningLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isTurningRight(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTurningRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isTiltingUp(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTiltingUp", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isTiltingDown(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isTiltingDown", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isRollingLeft(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isRollingLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isRollingRight(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isRollingRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isStraifingLeft(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingLeft", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isStraifingRight(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingRight", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isStraifingUp(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingUp", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
-	[Boo.Lang.DuckTypedAttribute()]	// (boolean bNew) =>
+	[Boo.Lang.DuckTypedAttribute()]
 	public virtual object isStraifingDown(bool bNew) =>
 		this.spaceshipCPU != null ? UnityScript.Lang.UnityRuntimeServices.Invoke(this.spaceshipCPU, "isStraifingDown", new object[] { bNew }, typeof(UnityEngine.MonoBehaviour)) : null;
 
