@@ -83,12 +83,12 @@ public class Controller_Player : Controller_Mind
 	{
 		if (this.AIs.length < this.maxAIs)
 		{
-			UnityEngine.GameObject gameObject = new UnityEngine.GameObject();
-			gameObject.name = "AI Controller";
-			gameObject.transform.position = new UnityEngine.Vector3(0, 0, 0);
-			gameObject.AddComponent<Controller_AI>();
-			UnityScript.Lang.UnityRuntimeServices.Invoke(gameObject.GetComponent("Controller_AI"), "follow", new object[] { UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)) }, typeof(UnityEngine.MonoBehaviour));
-			this.AIs.Add(gameObject);
+			UnityEngine.GameObject controllerAI = new UnityEngine.GameObject();
+			controllerAI.name = "AI Controller";
+			controllerAI.transform.position = new UnityEngine.Vector3(0, 0, 0);
+			controllerAI.AddComponent<Controller_AI>();
+			UnityScript.Lang.UnityRuntimeServices.Invoke(controllerAI.GetComponent("Controller_AI"), "follow", new object[] { UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)) }, typeof(UnityEngine.MonoBehaviour));
+			this.AIs.Add(controllerAI);
 		}
 	}
 

@@ -96,11 +96,11 @@ public class Environment_DataVisualizer : Environment_Base
 	public virtual void setupCamera()
 	{
 		playerCamera = GameObject.FindGameObjectWithTag("Player_Camera");
-		Physics_MouseOrbit o = playerCamera.AddComponent<Physics_MouseOrbit>();
-		o.setCameraDistance(6.5f);
-		o.setCameraMinimumDistance(2.85f);
-		o.setCameraMaximumDistance(9.0f);
-		o.enable(this.networkGlobeEarth.transform);
+		Physics_MouseOrbit mouseOrbit = playerCamera.AddComponent<Physics_MouseOrbit>();
+		mouseOrbit.setCameraDistance(6.5f);
+		mouseOrbit.setCameraMinimumDistance(2.85f);
+		mouseOrbit.setCameraMaximumDistance(9.0f);
+		mouseOrbit.enable(this.networkGlobeEarth.transform);
 	}
 	
 	public virtual void createEarth()
