@@ -83,11 +83,12 @@ public class Controller_Player : Controller_Mind
 	{
 		if (this.AIs.length < this.maxAIs)
 		{
+			object spaceshipHull = UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour));
 			UnityEngine.GameObject controllerAI = new UnityEngine.GameObject();
 			controllerAI.name = "AI Controller";
 			controllerAI.transform.position = new UnityEngine.Vector3(0, 0, 0);
 			controllerAI.AddComponent<Controller_AI>();
-			UnityScript.Lang.UnityRuntimeServices.Invoke(controllerAI.GetComponent("Controller_AI"), "follow", new object[] { UnityScript.Lang.UnityRuntimeServices.Invoke(this.controllerSpaceship.GetComponent("Controller_Spaceship"), "getHull", new object[] {  }, typeof(UnityEngine.MonoBehaviour)) }, typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(controllerAI.GetComponent("Controller_AI"), "follow", new object[] { spaceshipHull }, typeof(UnityEngine.MonoBehaviour));
 			this.AIs.Add(controllerAI);
 		}
 	}

@@ -95,6 +95,7 @@ public class SpaceshipTests
 
 		Assert.Equal(new[] { "ERROR : Unable to add AI", "ERROR : Invalid spaceship", "Attempting to load spaceship: Nothing" }, Game.Lines().Skip(2).Take(3).Select(l => l.Substring(3)));
 		Assert.Contains("ArgumentException: The Object you want to instantiate is null.", Game.Log.ToString());
+		Assert.DoesNotContain(Engine.Objects, o => o.name == "AI Controller");
 		Game.Command("/teleport");
 		Assert.StartsWith("7: Teleport", Game.Lines().Last());
 	}
