@@ -166,7 +166,8 @@ public class Environment_DataVisualizer : Environment_Base
 				else this.addConsoleMessage(RuntimeServices.InvokeBinaryOperator("op_Addition", "ERROR : Could not lookup ", sAddress));
 			}
 		}
-		if (latitude != 0 && longitude != 0)
+		if (latitude != 0 && longitude != 0 && this.dataPoints.ContainsKey(sResultAddress)) this.addConsoleMessage(RuntimeServices.op_Addition("Datapoint already exists: ", sResultAddress));
+		else if (latitude != 0 && longitude != 0)
 		{
 			GameObject containerNode = new GameObject();
 			containerNode.name = RuntimeServices.op_Addition("Datapoint_Container_", sResultAddress);

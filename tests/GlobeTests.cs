@@ -57,6 +57,12 @@ public class GlobeTests : IClassFixture<GeoServer>
 		Assert.Equal("3: ERROR : Could not add data point", Game.Lines()[2]);
 		Assert.Equal(new[] { "Datapoint already exists: 130.113.210.102", "ERROR : Could not add data point", "Looking up global information for : 10.1.2.3.  This may take a little bit..", "ERROR : Could not lookup 10.1.2.3" },
 			Game.Lines().Skip(Game.Lines().Length - 4).Select(l => l.Substring(l.IndexOf(": ") + 2)));
+		GameObject globe = Game.Find("Network Globe Container");
+		globe.SendMessage("addGlobeDatapoint", "2.146.8.178");
+		globe.SendMessage("addGlobeDatapoint", "2.146.8.178");
+		Game.Until(() => Said("Datapoint already exists: 2.146.8.178"));
+
+		Assert.Single(Engine.Objects, o => o.name == "Datapoint_2.146.8.178");
 	}
 
 	[Fact]
