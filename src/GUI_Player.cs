@@ -255,7 +255,7 @@ public class GUI_Player : MonoBehaviour
 							var sEnvironmentName = cParsed[1];
 							environmentContainer.AddComponent(sEnvironmentName);
 						} catch (Exception e) {
-
+							addConsoleMessage("ERROR : Missing environment name");
 						}
 					break;
 					case "unloadenvironment":

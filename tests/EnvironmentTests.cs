@@ -72,5 +72,7 @@ public class EnvironmentTests
 		Assert.Contains("Can't add component because class 'Nowhere' doesn't exist!", Game.Log.ToString());
 		Game.Command("/teleport");
 		Assert.StartsWith("4: Teleport", Game.Lines().Last());
+		Game.Command("/loadenvironment");
+		Assert.Equal("6: ERROR : Missing environment name", Game.Lines().Last());
 	}
 }
