@@ -37,7 +37,7 @@ public class GUI_Global : MonoBehaviour
 		if (Event.current.keyCode == KeyCode.Return) {
 			if (UserCommand.Length > 0 && UserCommand.Substring(0,1) == "/" && UserCommand.Length > 1) {
 				string[] UserCommand_BySlash = UserCommand.Split("/"[0]);
-				string[] UserCommand_BySpace = UserCommand_BySlash[1].Split(" "[0]);
+				string[] UserCommand_BySpace = (UserCommand_BySlash[1] + " ").Split(" "[0]);
 				
 				if (UserCommand_BySpace.Length > 1) {
 					SlashCommand = UserCommand_BySpace[0] ;

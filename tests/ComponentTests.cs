@@ -47,12 +47,13 @@ public class ComponentTests
 		Place<Camera>("Main Camera", "MainCamera");
 		Place<GUI_Global>("GUI");
 		Game.Command("/fov -5");
-		Game.Command("/loadspaceship ");
+		Game.Command("/loadspaceship");
 		Game.Command("/loadlevel X");
 		Game.Command("/foo bar");
+		Game.Command("/quit");
 
 		Assert.Equal(60, Camera.main.fieldOfView);
-		Assert.Equal(new[] { "ERROR : Bad FOV (-5)", "ERROR : Missing shipId", "Level 'X' (-1) couldn't be loaded because it has not been added to the build settings.", "ERROR : Slash command \"foo\" does not exist!", "" },
+		Assert.Equal(new[] { "ERROR : Bad FOV (-5)", "ERROR : Missing shipId", "Level 'X' (-1) couldn't be loaded because it has not been added to the build settings.", "ERROR : Slash command \"foo\" does not exist!", "ERROR : Slash command \"quit\" does not exist!", "" },
 			Game.Log.ToString().Split(System.Environment.NewLine));
 	}
 
